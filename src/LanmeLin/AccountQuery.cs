@@ -1,3 +1,4 @@
+using IBFS_API;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using Newtonsoft.Json;

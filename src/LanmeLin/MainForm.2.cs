@@ -1,3 +1,5 @@
+using IBFS_API;
+using RENVENIX_APILinker = IBFS_API.IBFS_APILinker;
 using LanmeLin;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;

@@ -11,7 +11,7 @@ namespace LanmeLin
         [Description("本筆商品簡碼")]
         sym = 0,
         [Description("成交日期")]
-        orddat = 1,
+        orddate = 1,
         [Description("委託書編號")]
         ordno = 2,
         [Description("委託書序號")]

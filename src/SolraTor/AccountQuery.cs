@@ -1,3 +1,4 @@
+using IBFS_API;
 using System.Collections.Generic;
 
 namespace SolraTor

@@ -1,3 +1,4 @@
+using IBFS_API;
 using SolraTor;
 using Newtonsoft.Json;
 using System.Collections.Concurrent;

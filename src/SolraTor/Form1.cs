@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 
-namespace SolraTor
+namespace IBFS_API
 {
     /// <summary>
     /// 連線結果
@@ -78,11 +80,17 @@ namespace SolraTor
         /// <summary>
         /// default(LogonResponse) gives IsSucceded false and a null Message.
         /// </summary>
-        public LogonResponse(bool isSucceded, String message)
+        public LogonResponse(bool isSucceded, String message, String accountList)
         {
             IsSucceded = isSucceded;
             Message = message;
+            AccountList = accountList;
         }
+
+        /// <summary>
+        /// 登入帳號清單(以逗號分隔)
+        /// </summary>
+        public String AccountList { get; }
 
         /// <summary>
         /// 是否成功
@@ -140,7 +148,9 @@ namespace SolraTor
             String exchangeName, String orderID, String reportSequence, String subAcno, String symbol,
             String maturityMonthYear,
             String side, double price, int qty, String orderType, String timeInForce, String tradingSession,
-            String dayTrade, String time, String errCode, String errMsg)
+            String positionEffect, String time, String errCode, String errMsg, double stopPrice, String execID,
+            int leavesQty, String messageTime, String billDate, String execDup, String orderChannel, String sourceCode,
+            String account, String orderStatus)
         {
             NID = nid;
             ResponseKind = responseKind;
@@ -159,10 +169,22 @@ namespace SolraTor
             OrderType = orderType;
             TimeInForce = timeInForce;
             TradingSession = tradingSession;
-            DayTrade = dayTrade;
+            // The newer report carries PositionEffect in the slot that DayTrade had.
+            DayTrade = String.Empty;
+            PositionEffect = positionEffect;
             Time = time;
             ErrCode = errCode;
             ErrMsg = errMsg;
+            StopPrice = stopPrice;
+            ExecID = execID;
+            LeavesQty = leavesQty;
+            MessageTime = messageTime;
+            BillDate = billDate;
+            ExecDup = execDup;
+            OrderChannel = orderChannel;
+            SourceCode = sourceCode;
+            Account = account;
+            OrderStatus = orderStatus;
         }
 
         public long NID { get; }
@@ -206,6 +228,31 @@ namespace SolraTor
         public String ErrCode { get; }
 
         public String ErrMsg { get; }
+
+        public String PositionEffect { get; }
+
+        public double StopPrice { get; }
+
+        public String ExecID { get; }
+
+        public int LeavesQty { get; }
+
+        public String MessageTime { get; }
+
+        public String BillDate { get; }
+
+        public String ExecDup { get; }
+
+        public String OrderChannel { get; }
+
+        public String SourceCode { get; }
+
+        public String Account { get; }
+
+        /// <summary>
+        /// New, PendingNew, PartiallyFilled, Filled, Replaced, Canceled or Expired
+        /// </summary>
+        public String OrderStatus { get; }
     }
 
     /// <summary>
@@ -268,6 +315,17 @@ namespace SolraTor
         public String Time = String.Empty;
         public String ErrCode = String.Empty;
         public String ErrMsg = String.Empty;
+        public String PositionEffect = String.Empty;
+        public String StopPrice = String.Empty;
+        public String ExecID = String.Empty;
+        public String LeavesQty = String.Empty;
+        public String MessageTime = String.Empty;
+        public String BillDate = String.Empty;
+        public String ExecDup = String.Empty;
+        public String OrderChannel = String.Empty;
+        public String SourceCode = String.Empty;
+        public String Account = String.Empty;
+        public String OrderStatus = String.Empty;
         
         public OrderData(OrderResponse response)
         {
@@ -294,6 +352,17 @@ namespace SolraTor
             Time = response.Time;
             ErrCode = response.ErrCode;
             ErrMsg = response.ErrMsg;
+            PositionEffect = response.PositionEffect;
+            StopPrice = response.StopPrice.ToString();
+            ExecID = response.ExecID;
+            LeavesQty = response.LeavesQty.ToString();
+            MessageTime = response.MessageTime;
+            BillDate = response.BillDate;
+            ExecDup = response.ExecDup;
+            OrderChannel = response.OrderChannel;
+            SourceCode = response.SourceCode;
+            Account = response.Account;
+            OrderStatus = response.OrderStatus;
         }
     }
 
@@ -304,22 +373,22 @@ namespace SolraTor
     {
         /// <summary>
         /// Labels for order report fields. Member order fixes the numbers from 0 upward, so
-        /// inserting a member renumbers every member after it. ReportSeq, FillTime and ActionFrom
-        /// do not share names with the OrderData fields ReportSequence, Time and ActionForm, so
-        /// matching the two by name must handle those three.
+        /// inserting a member renumbers every member after it. Each member is named exactly as its
+        /// OrderData field, which is how the grid matches the two. btnCancelAllOrder_Click reads
+        /// OrderID, OrderStatus, LeavesQty and Account by their numbers 1, 2, 12 and 32.
         /// </summary>
-        [Description("錯誤號")]
-        ErrCode,
-        [Description("錯誤訊息")]
-        ErrMsg,
         [Description("回報種類")]
-        ResponseKind, 
-        [Description("網路單號")]
-        NID,
+        ResponseKind,
         [Description("交易所端單號")]
         OrderID,
-        [Description("自訂欄位")]
-        UDD,
+        [Description("委託狀態")]
+        OrderStatus,
+        [Description("網路單號")]
+        NID,
+        [Description("交易所代號")]
+        ExchangeName,
+        [Description("市場別")]
+        Market,
         [Description("商品代號")]
         Symbol,
         [Description("到期年月")]
@@ -328,24 +397,52 @@ namespace SolraTor
         Side,
         [Description("委託價格")]
         Price,
+        [Description("停損價格")]
+        StopPrice,
         [Description("委託張數")]
         OrderQty,
-        [Description("交易所代號")]
-        ExchangeName,
-        [Description("市場別")]
-        Market,
+        [Description("剩餘張數")]
+        LeavesQty,
         [Description("委託方式")]
         OrderType,
         [Description("委託條件")]
         TimeInForce,
+        [Description("交易時段")]
+        TradingSession,
+        [Description("倉別")]
+        PositionEffect,
+        [Description("當沖")]
+        DayTrade,
+        [Description("自訂欄位")]
+        UDD,
         [Description("回報序號")]
-        ReportSeq,
+        ReportSequence,
         [Description("子帳號資訊")]
         SubAcno,
         [Description("時間")]
-        FillTime,
+        Time,
+        [Description("訊息時間")]
+        MessageTime,
+        [Description("帳務日期")]
+        BillDate,
+        [Description("成交序號")]
+        ExecID,
+        [Description("重複成交")]
+        ExecDup,
+        [Description("下單管道")]
+        OrderChannel,
+        [Description("來源別")]
+        SourceCode,
         [Description("委託失敗類別")]
-        ActionFrom
+        ActionForm,
+        [Description("錯誤號")]
+        ErrCode,
+        [Description("錯誤訊息")]
+        ErrMsg,
+        [Description("連線代號")]
+        Handle,
+        [Description("帳號")]
+        Account
     }
 
     /// <summary>
@@ -666,8 +763,8 @@ namespace SolraTor
             // Must run before the first window is created; after that it throws
             // InvalidOperationException.
             Application.SetCompatibleTextRenderingDefault(false);
-            // Run blocks until Form1 closes, so Main returns only after the window is gone.
-            Application.Run(new Form1());
+            // Run blocks until MainForm closes, so Main returns only after the window is gone.
+            Application.Run(new LanmeLin.MainForm());
         }
     }
 
@@ -700,6 +797,11 @@ namespace SolraTor
         /// 預設查詢
         /// </summary>
         Default = 0,
+        ZALREREX_O_01 = 1,
+        ZALREREX_O_02 = 2,
+        ZALREREX_O_03 = 3,
+        ZALREREX_O_04 = 4,
+        ZALREREX_O_05 = 5,
 
     }
 
@@ -732,12 +834,32 @@ namespace SolraTor
         /// </summary>
         [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         public delegate void CbOnOrderResponse(int handle, long nid, String responseKind, String actionForm,
-            String udd, String market, String exchangeName, String orderID, String reportSequence, String subAcno,
+            String udd, String market, String exchangeName, String orderID, int reportSequence, String subAcno,
             String symbol, String maturityMonthYear, String side, double price, int qty, String orderType,
-            String timeInForce, String tradingSession, String dayTrade, String time, String errCode, String errMsg);
+            String timeInForce, String tradingSession, String positionEffect, String time, String errCode, String errMsg,
+            double stopPrice, String execID, int leavesQty, String messageTime, String billDate, String execDup,
+            String orderChannel, String sourceCode, String account);
 
         [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-        public delegate void CbOnAccountQueryResponse(int Handel, int SearchKind, bool IsSucceed, string message);
+        public delegate void CbOnAccountQueryResponse(int Handel, int SearchKind, bool IsSucceed, string message, string account);
+
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        public delegate void CbOnRecoverFinishedResponse(int handle, bool isSuccess, int count, string message);
+
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        public delegate void CbOnGetFutureCommodityResponse(int index, string exchange, string market, string symbol,
+            string maturityMonthYear, string name, string eDate, string message);
+
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        public delegate void CbOnGetOverSeaFutureCommodityResponse(int index, string exchange, string market, string symbol,
+            string maturityMonthYear, string name, string eDate, string iNPOINT, string iNFLUCT, string iNDENO,
+            string pPRICE, string message);
+
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        public delegate void CbOnDataResponse(int handle, string key, string value);
+
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        public delegate void CbOnOrderResponse2(int handle, string keyValueParts);
 
         [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         public delegate void CbOnDisconnectedResponse(int handle);
@@ -749,12 +871,15 @@ namespace SolraTor
         [DllImport("IBFS_API.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int CreateOrderAPI(String objectname);
 
+        [DllImport("IBFS_API.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern bool SetLogFile(String logFilePathAndName);
+
         /// <summary>
         /// With no CharSet given, strings are marshaled as ANSI in the system code page. A bool
         /// return is read as a 4-byte Win32 BOOL.
         /// </summary>
         [DllImport("IBFS_API.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern bool Connect(int handle, String id, String password, String caFileName, String caPassword, bool isTest);
+        public static extern bool Connect(int handle, String id, String password, String caFileName, String caPassword, int site);
 
         [DllImport("IBFS_API.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern bool Logon(int handle, String logonAccountKind, String logonAccountNo);
@@ -801,8 +926,8 @@ namespace SolraTor
         /// still pass non-null text. The AccountQueryKind values 0 to 5 fit SearchKind.
         /// </summary>
         [DllImport("IBFS_API.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern bool AccountQuery(int Handle, int SearchKind, String value1 = "", String value2 = "",
-            String value3 = "");
+        public static extern bool AccountQuery(int Handle, int SearchKind, String account, String value1 = "",
+            String value2 = "", String value3 = "");
 
         /// <summary>
         /// The delegates passed here must stay referenced from managed code for as long as the
@@ -812,8 +937,70 @@ namespace SolraTor
         [DllImport("IBFS_API.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern void SetCallbackFuncs(int handle, CbOnConnectResponse cbOnConnectResponse,
             CbOnGetAccountResponse cbOnGetAccountResponse, CbOnLogOnResponse cbOnLogOnResponse,
-            CbOnSetExchangeResponse cbOnSetExchangeResponse, CbOnOrderResponse cbOnOrderResponse,
-            CbOnAccountQueryResponse cbOnAccountQueryResponse, CbOnDisconnectedResponse cbOnDisconnectedResponse );
+            CbOnOrderResponse cbOnOrderResponse, CbOnAccountQueryResponse cbOnAccountQueryResponse,
+            CbOnDisconnectedResponse cbOnDisconnectedResponse, CbOnRecoverFinishedResponse cbOnRecoverFinishedResponse);
+
+        [DllImport("IBFS_API.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern void SetCallbackFuncs2(int handle, CbOnOrderResponse2 cbOnOrderResponse2);
+
+        [DllImport("IBFS_API.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern long NewOrder2(int handle, String Exchange, String Market, String Account, String udd,
+            String Symbol, String MaturityMonthYear, String Side, double Price, int OrderQty, String OrderType,
+            String TimeInForce, String TradingSession, String PositionEffect, double StopPrice, String BillDate);
+
+        [DllImport("IBFS_API.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern long CancelOrder2(int handle, String udd, String OrderID);
+
+        [DllImport("IBFS_API.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern long ReduceQtyOrder2(int handle, String udd, int OrderQty, String OrderID, String OrderType,
+            String TimeInForce);
+
+        [DllImport("IBFS_API.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern long ChangePriceOrder2(int handle, String udd, double Price, String OrderID,
+            String OrderType, String TimeInForce, double StopPrice);
+
+        [DllImport("IBFS_API.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern bool Recover(int handle, String BeginTime, int RecoverType, int RecoverMarket,
+            int RecoverSession);
+
+        [DllImport("IBFS_API.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern bool GetFutureCommodityList(int handle,
+            CbOnGetFutureCommodityResponse cbOnGetFutureCommodityResponse, bool isReload);
+
+        [DllImport("IBFS_API.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern bool GetOverSeaFutureCommodityList(int handle, String Exchange,
+            CbOnGetOverSeaFutureCommodityResponse cbOnGetOverSeaFutureCommodityResponse, bool isReload);
+
+        /// <summary>
+        /// Reads the payload of CbOnOrderResponse2: fields are separated by '|', and each is split
+        /// at its first '=' into the OrderResponse property name and its value, so a value may hold
+        /// ':', ',' or '='. Unknown keys are passed over; a missing key gives an empty string or 0.
+        /// </summary>
+        public static OrderResponse PraseOrderResponse(int handle, string keyValueParts)
+        {
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            foreach (string part in keyValueParts.Split('|'))
+            {
+                int at = part.IndexOf('=');
+                if (at > 0)
+                    fields[part.Substring(0, at)] = part.Substring(at + 1);
+            }
+            Func<string, string> text = key => fields.TryGetValue(key, out string value) ? value : String.Empty;
+            long.TryParse(text("NID"), NumberStyles.Integer, CultureInfo.InvariantCulture, out long nid);
+            double.TryParse(text("Price"), NumberStyles.Float, CultureInfo.InvariantCulture, out double price);
+            int.TryParse(text("OrderQty"), NumberStyles.Integer, CultureInfo.InvariantCulture, out int qty);
+            double.TryParse(text("StopPrice"), NumberStyles.Float, CultureInfo.InvariantCulture, out double stopPrice);
+            int.TryParse(text("LeavesQty"), NumberStyles.Integer, CultureInfo.InvariantCulture, out int leavesQty);
+            return new OrderResponse(handle, nid, text("ResponseKind"), text("ActionForm"), text("UDD"), text("Market"),
+                text("ExchangeName"), text("OrderID"), text("ReportSequence"), text("SubAcno"), text("Symbol"),
+                text("MaturityMonthYear"), text("Side"), price, qty, text("OrderType"), text("TimeInForce"),
+                text("TradingSession"), text("PositionEffect"), text("Time"), text("ErrCode"), text("ErrMsg"), stopPrice,
+                text("ExecID"), leavesQty, text("MessageTime"), text("BillDate"), text("ExecDup"), text("OrderChannel"),
+                text("SourceCode"), text("Account"), text("OrderStatus"));
+        }
+
+        [DllImport("IBFS_API.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern bool OperationCommand(int handle, String command, CbOnDataResponse cbOnDataResponse);
 
     }
 
