@@ -345,7 +345,9 @@ namespace LanmeLin
         private ComboBox cbGetCommodityExchange;
         private ComboBox cbIsTestSite;
 
-        public MainForm() { InitializeComponent(); }
+        // The handle is made here, before Load: Mono records the creating thread only once the handle
+        // exists, and until then the writer threads that Load starts would see InvokeRequired false.
+        public MainForm() { InitializeComponent(); CreateHandle(); }
 
         IBFS_APILinker.CbOnConnectResponse cbOnConnectResponse = null;
         IBFS_APILinker.CbOnGetAccountResponse cbOnGetAccountResponse = null;
