@@ -147,8 +147,7 @@ namespace LanmeLin.Tests
 
         public void Dispose()
         {
-            Form.Close();
-            WaitFor(() => Form.IsDisposed || !Form.Visible);
+            if (!Form.IsDisposed) Form.Close();
             dialogs.Stop();
             dialogs.Dispose();
         }
