@@ -163,7 +163,9 @@ namespace LanmeLin
         /// </summary>
         private void ReText_AccountQueryLog(string str, Color color)
         {
-            if (AccountQueryResult.InvokeRequired)
+            // The form is asked: under Mono a control whose handle is not made yet, as on a hidden page,
+            // answers false on every thread.
+            if (InvokeRequired)
             {
                 ReText_View reText_OrderFrame = new ReText_View(ReText_AccountQueryLog);
                 Invoke(reText_OrderFrame, new object[] { str, color });
@@ -180,7 +182,9 @@ namespace LanmeLin
 
         private void ReText_TextBox_417_munetcsum(string str, Color color)
         {
-            if (TextBox_417_munetcsum.InvokeRequired)
+            // The form is asked: under Mono a control whose handle is not made yet, as on a hidden page,
+            // answers false on every thread.
+            if (InvokeRequired)
             {
                 ReText_View reText_OrderFrame = new ReText_View(ReText_TextBox_417_munetcsum);
                 Invoke(reText_OrderFrame, new object[] { str, color });
@@ -195,7 +199,9 @@ namespace LanmeLin
 
         private void ReText_TextBox_417_munetsum(string str, Color color)
         {
-            if (TextBox_417_munetsum.InvokeRequired)
+            // The form is asked: under Mono a control whose handle is not made yet, as on a hidden page,
+            // answers false on every thread.
+            if (InvokeRequired)
             {
                 ReText_View reText_OrderFrame = new ReText_View(ReText_TextBox_417_munetsum);
                 Invoke(reText_OrderFrame, new object[] { str, color });
@@ -298,7 +304,9 @@ namespace LanmeLin
             // When called from a worker thread, the same method is re-run on the UI thread through
             // Invoke, because grid columns may only be changed on the thread that created the
             // control.
-            if (gridView.InvokeRequired)
+            // The form is asked: under Mono a control whose handle is not made yet, as on a hidden page,
+            // answers false on every thread.
+            if (InvokeRequired)
             {
                 AccountingQueryFlashDataGridViewColumn<Dictionary<string, KeyValuePair<int, string>>>
                     AccountingFlashColunm = new AccountingQueryFlashDataGridViewColumn<Dictionary<string, KeyValuePair<int, string>>>(FlashDataGridViewColumn);
@@ -358,7 +366,9 @@ namespace LanmeLin
             }
             // As with the column refresh, a call from a worker thread is passed to the UI thread
             // with all five arguments, so needClear and inverse are kept.
-            if (gridView.InvokeRequired)
+            // The form is asked: under Mono a control whose handle is not made yet, as on a hidden page,
+            // answers false on every thread.
+            if (InvokeRequired)
             {
                 AccountingQueryFlashDataGridViewRow<T[]>
                     AccountingFlashColunm = new AccountingQueryFlashDataGridViewRow<T[]>(FlashDataGridViewRow<T>);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -22,6 +23,7 @@ namespace LanmeLin.Tests
 
         static FormDriver()
         {
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
             var ui = new Thread(() => { foreach (var action in work.GetConsumingEnumerable()) action(); });
             ui.IsBackground = true;
             ui.SetApartmentState(ApartmentState.STA);
@@ -94,6 +96,13 @@ namespace LanmeLin.Tests
             return count;
         }
 
+        /// <summary>Pumps a while, so that worker threads on their way back to the window arrive.</summary>
+        public void Settle()
+        {
+            var clock = Stopwatch.StartNew();
+            WaitFor(() => clock.ElapsedMilliseconds > 300);
+        }
+
         public void Connect(string id = "A123456789")
         {
             Type("txtID", id);
@@ -102,6 +111,7 @@ namespace LanmeLin.Tests
             Type("txtCaPassword", "certpass");
             Click("btnConnect");
             WaitForLog("已取得帳號，請選擇帳號!");
+            Settle();
         }
 
         public ToolStripMenuItem AccountItem(string text) =>
@@ -147,6 +157,7 @@ namespace LanmeLin.Tests
 
         public void Dispose()
         {
+            if (!Form.IsDisposed) Settle();
             if (!Form.IsDisposed) Form.Close();
             dialogs.Stop();
             dialogs.Dispose();

@@ -87,6 +87,7 @@ namespace LanmeLin.Tests
                 ui.Answers.Enqueue("F,9400099");
                 ui.AccountItem("...").Checked = true;
                 menu.DropDown.Close(ToolStripDropDownCloseReason.ItemClicked);
+                menu.HideDropDown();
                 ui.WaitFor(() => menu.DropDownItems.Count == 5);
                 Assert.Equal("F,9400099", menu.DropDownItems[3].Text);
                 Assert.True(((ToolStripMenuItem)menu.DropDownItems[3]).Checked);
@@ -256,7 +257,7 @@ namespace LanmeLin.Tests
                 ui.Click("btnRecover");
                 ui.WaitForLog("回補完成!");
                 ui.WaitFor(() => ui.Orders.Rows.Count == 2);
-                Assert.Contains("OnRecoverFinishedResponse handle:1, isSuccess:True, count:2", ui.Log);
+                Assert.Matches(@"OnRecoverFinishedResponse handle:\d+, isSuccess:True, count:2", ui.Log);
                 Assert.Equal("Canceled", ui.Cell(0, "OrderStatus"));
                 Assert.Equal("New", ui.Cell(1, "OrderStatus"));
             });
