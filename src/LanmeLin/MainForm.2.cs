@@ -182,8 +182,7 @@ namespace LanmeLin
 
         private void ReText_TextBox_417_munetcsum(string str, Color color)
         {
-            // The form is asked: under Mono a control whose handle is not made yet, as on a hidden page,
-            // answers false on every thread.
+            // The form is asked, as in ReText_AccountQueryLog.
             if (InvokeRequired)
             {
                 ReText_View reText_OrderFrame = new ReText_View(ReText_TextBox_417_munetcsum);
@@ -199,8 +198,7 @@ namespace LanmeLin
 
         private void ReText_TextBox_417_munetsum(string str, Color color)
         {
-            // The form is asked: under Mono a control whose handle is not made yet, as on a hidden page,
-            // answers false on every thread.
+            // The form is asked, as in ReText_AccountQueryLog.
             if (InvokeRequired)
             {
                 ReText_View reText_OrderFrame = new ReText_View(ReText_TextBox_417_munetsum);
@@ -304,8 +302,7 @@ namespace LanmeLin
             // When called from a worker thread, the same method is re-run on the UI thread through
             // Invoke, because grid columns may only be changed on the thread that created the
             // control.
-            // The form is asked: under Mono a control whose handle is not made yet, as on a hidden page,
-            // answers false on every thread.
+            // The form is asked, as in ReText_AccountQueryLog.
             if (InvokeRequired)
             {
                 AccountingQueryFlashDataGridViewColumn<Dictionary<string, KeyValuePair<int, string>>>
@@ -366,8 +363,7 @@ namespace LanmeLin
             }
             // As with the column refresh, a call from a worker thread is passed to the UI thread
             // with all five arguments, so needClear and inverse are kept.
-            // The form is asked: under Mono a control whose handle is not made yet, as on a hidden page,
-            // answers false on every thread.
+            // The form is asked, as in ReText_AccountQueryLog.
             if (InvokeRequired)
             {
                 AccountingQueryFlashDataGridViewRow<T[]>

@@ -118,6 +118,17 @@ namespace LanmeLin.Tests
             Get<ToolStripMenuItem>("ToolStripMenuItemSelectAccounts").DropDownItems.Cast<ToolStripMenuItem>()
                 .First(item => item.Text.Contains(text));
 
+        /// <summary>Checks "..." in 選擇帳號 and answers the input box with "Kind,AccountNo".</summary>
+        public void AddAccountByHand(string kindAndNumber)
+        {
+            var menu = Get<ToolStripMenuItem>("ToolStripMenuItemSelectAccounts");
+            menu.ShowDropDown();
+            Answers.Enqueue(kindAndNumber);
+            AccountItem("...").Checked = true;
+            menu.DropDown.Close(ToolStripDropDownCloseReason.ItemClicked);
+            menu.HideDropDown();
+        }
+
         /// <summary>Connects, checks the given accounts in 選擇帳號 and logs on with them.</summary>
         public void Logon(params string[] accounts)
         {

@@ -83,18 +83,14 @@ namespace LanmeLin.Tests
             {
                 ui.Connect();
                 var menu = ui.Get<ToolStripMenuItem>("ToolStripMenuItemSelectAccounts");
-                menu.ShowDropDown();
-                ui.Answers.Enqueue("F,9400099");
-                ui.AccountItem("...").Checked = true;
-                menu.DropDown.Close(ToolStripDropDownCloseReason.ItemClicked);
-                menu.HideDropDown();
+                ui.AddAccountByHand("F,9400099");
                 ui.WaitFor(() => menu.DropDownItems.Count == 5);
                 Assert.Equal("F,9400099", menu.DropDownItems[3].Text);
                 Assert.True(((ToolStripMenuItem)menu.DropDownItems[3]).Checked);
                 Assert.Equal("...", menu.DropDownItems[4].Text);
             });
         }
-    
+
         [Fact]
         public void Logon_SendsTheInfoCommandsAndFillsTheAccountCombos()
         {

@@ -109,12 +109,7 @@ namespace LanmeLin.Tests
 
                 ui.AccountItem("9400012").Checked = false;
                 ui.AccountItem("9400088").Checked = false;
-                var menu = ui.Get<ToolStripMenuItem>("ToolStripMenuItemSelectAccounts");
-                menu.ShowDropDown();
-                ui.Answers.Enqueue("F,9400099");
-                ui.AccountItem("...").Checked = true;
-                menu.DropDown.Close(ToolStripDropDownCloseReason.ItemClicked);
-                menu.HideDropDown();
+                ui.AddAccountByHand("F,9400099");
                 ui.Click("btnLogon");
                 ui.WaitFor(() => ui.Boxes.Count == 2);
                 Assert.Equal("帳號9400099不屬於此連線或類別F", ui.Boxes[1]);
