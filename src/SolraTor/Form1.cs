@@ -142,7 +142,7 @@ namespace IBFS_API
     {
         /// <summary>
         /// Argument order mirrors CbOnOrderResponse, so a callback's parameters can be forwarded in
-        /// the same sequence.
+        /// the same sequence; the order's state, which the callback lacks, comes last.
         /// </summary>
         public OrderResponse(int handle, long nid, String responseKind, String actionForm, String udd, String market,
             String exchangeName, String orderID, String reportSequence, String subAcno, String symbol,

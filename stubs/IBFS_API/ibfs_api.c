@@ -18,7 +18,7 @@
 #include <time.h>
 
 #define STUB_VERSION "IBFS_API stand-in 1.0"
-#define MAX_HANDLES 64
+#define MAX_HANDLES 256
 #define TEXT 256
 
 typedef void (*CbConnect)(int, int, const char *);
