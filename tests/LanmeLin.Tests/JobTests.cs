@@ -4,7 +4,6 @@ using System.IO;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
