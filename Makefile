@@ -5,6 +5,7 @@ TESTS := tests/LanmeLin.Tests/bin/$(CONFIG)/net48
 STUB := stubs/IBFS_API
 XUNIT := $(HOME)/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 export IBFS_API_DATA ?= $(CURDIR)/$(STUB)
+export FONTCONFIG_FILE := $(CURDIR)/fonts.conf
 
 .PHONY: build test run
 build:
