@@ -534,8 +534,8 @@ namespace LanmeLin
                         -1, -1
                         );
                         // The unchanged format hint is also rejected, so pressing OK without
-                        // editing adds nothing.
-                        if (!string.IsNullOrEmpty(account_choice) && account_choice != "LogonKind,LogonAccountNo")
+                        // editing adds nothing, and so is an entry without the comma of the format.
+                        if (!string.IsNullOrEmpty(account_choice) && account_choice != "LogonKind,LogonAccountNo" && account_choice.Contains(","))
                         {
                             add_account = true;
                         }
@@ -663,17 +663,18 @@ namespace LanmeLin
                         return;
                     }
 
-                    // The account numbers are joined with commas. For example, checked "F,9400012"
-                    // and "F,9400013" give AccountKind "F" and AccountNo "9400012,9400013".
+                    // The account numbers, each up to any "(", are joined with commas. For example,
+                    // checked "F,9400012" and "F,9400013(備註)" give AccountKind "F" and AccountNo
+                    // "9400012,9400013".
                     if (AccNoFirst)
                     {
-                        AccountNo += item.Text.Split(',')[1];
+                        AccountNo += item.Text.Split(',')[1].Split('(')[0];
                         AccNoFirst = false;
                     }
                     else
                     {
                         AccountNo += ",";
-                        AccountNo += item.Text.Split(',')[1];
+                        AccountNo += item.Text.Split(',')[1].Split('(')[0];
                     }
                 }
             }

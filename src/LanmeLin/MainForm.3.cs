@@ -263,9 +263,9 @@ namespace LanmeLin
       if (cbRecoverSession.SelectedItem != null)
         int.TryParse(cbRecoverSession.SelectedItem.ToString().Split('(')[0], out recover_session);
 
-      // At most one queued order response is dropped here before the grid is cleared for the
-      // replayed orders.
-      if (!OrderQueue.IsEmpty)
+      // The queued order responses are dropped here before the grid is cleared for the replayed
+      // orders.
+      while (!OrderQueue.IsEmpty)
       {
         OrderResponse response;
         OrderQueue.TryDequeue(out response);
@@ -349,13 +349,13 @@ namespace LanmeLin
       executeData.Parameter1ColumnName = Parameter1Label.Text.Split('：')[0];
       executeData.Parameter2ColumnName = Parameter2Label.Text.Split('：')[0];
       executeData.Parameter3ColumnName = Parameter3Label.Text.Split('：')[0];
-      // A parameter is set only when its combo has items. Otherwise it keeps its default value in
-      // AccountQueryExecute.
-      if (Parameter1ComboBox.Items.Count > 0)
+      // A parameter is set only when an item of its combo is chosen. Otherwise it keeps its default
+      // value in AccountQueryExecute.
+      if (Parameter1ComboBox.SelectedItem != null)
         executeData.Parameter1 = Parameter1ComboBox.SelectedItem.ToString().Split('(')[0];
-      if (Parameter2ComboBox.Items.Count > 0)
+      if (Parameter2ComboBox.SelectedItem != null)
         executeData.Parameter2 = Parameter2ComboBox.SelectedItem.ToString().Split('(')[0];
-      if (Parameter3ComboBox.Items.Count > 0)
+      if (Parameter3ComboBox.SelectedItem != null)
         executeData.Parameter3 = Parameter3ComboBox.SelectedItem.ToString().Split('(')[0];
 
       // The query runs on a background thread so the form stays responsive. As a background
@@ -685,7 +685,7 @@ namespace LanmeLin
       // earlier session is not mixed in.
       if (isSuccess)
       {
-        if (!OrderQueue.IsEmpty)
+        while (!OrderQueue.IsEmpty)
         {
           OrderResponse response;
           OrderQueue.TryDequeue(out response);

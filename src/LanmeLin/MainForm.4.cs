@@ -238,8 +238,8 @@ namespace LanmeLin
             {
                 AccountQueryResponse response = new AccountQueryResponse(SearchKind, isSucceded, message);
                 // Parsing and grid filling run here on the calling thread, before the switch to
-                // the UI thread below. Any exception jumps to the catch, which only logs, so
-                // InvokeAccountQuery is then not reached.
+                // the UI thread below. Any exception jumps to the catch, which logs it and ends
+                // the query as failed.
                 if (isSucceded)
                 {
                     // The success log records the account argument, not the reply. The raw reply
@@ -331,14 +331,14 @@ namespace LanmeLin
             catch (Exception ex)
             {
                 LogQueue.Enqueue(string.Format("[RENVENIX API][Callback] OnAccountQueryResponse SearchKind:{0} PraseData Exception:{1}", SearchKind, ex.Message));
+                this.Invoke(new Invoke_RequestResponse(InvokeAccountQuery), new object[] { new AccountQueryResponse(SearchKind, false, ex.Message) });
             }
         }
         private void InvokeAccountQuery(AccountQueryResponse response)
         {
             try
             {
-                // This is the only place in this file that re-enables the query button. It runs
-                // only when the response handler got past parsing without an exception.
+                // This is the only place in this file that re-enables the query button.
                 AccountQueryButton.Enabled = true;
 
                 if (response.IsSucceed)

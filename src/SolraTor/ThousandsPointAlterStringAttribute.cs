@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text;
 
 namespace SolraTor
@@ -55,15 +56,12 @@ namespace SolraTor
                 {
                     // Zeros are trimmed before the point, so "1,000.00000000" becomes "1,000." and
                     // then "1,000". The integer part is never reached, because N8 always writes a
-                    // point.
+                    // point: the current culture's decimal separator, which is the one trimmed.
                     text = text.TrimEnd(new char[]
                     {
                         '0'
                     });
-                    text = text.TrimEnd(new char[]
-                    {
-                        '.'
-                    });
+                    text = text.TrimEnd(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray());
                 }
                 return text;
             }

@@ -56,6 +56,8 @@ namespace LanmeLin.Tests
                 Assert.Contains("Connect Complete, Retrun:True", ui.Log);
                 Assert.Equal("B987654321", Properties.Settings.Default.UserID);
                 Assert.Equal("certpass", Properties.Settings.Default.CertPassword);
+                Assert.NotEqual("certpass", Properties.Settings.Default["CertPassword"]);
+                Assert.NotEqual("secret", Properties.Settings.Default["UserPassword"]);
                 var items = ui.Get<ToolStripMenuItem>("ToolStripMenuItemSelectAccounts").DropDownItems
                     .Cast<ToolStripItem>().Select(item => item.Text).ToArray();
                 Assert.Equal(new[] { "F(內期),9400012,王小明", "F(內期),9400013,王小明", "OF(外期),9400088,王小明", "..." }, items);
@@ -82,6 +84,10 @@ namespace LanmeLin.Tests
             {
                 ui.Connect();
                 var menu = ui.Get<ToolStripMenuItem>("ToolStripMenuItemSelectAccounts");
+                ui.AddAccountByHand("9400077");
+                ui.Click("btnLogon");
+                ui.WaitForLog("Logon錯誤 登入帳號為空");
+                Assert.Equal(4, menu.DropDownItems.Count);
                 ui.AddAccountByHand("F,9400099");
                 ui.WaitFor(() => menu.DropDownItems.Count == 5);
                 Assert.Equal("F,9400099", menu.DropDownItems[3].Text);
@@ -325,6 +331,15 @@ namespace LanmeLin.Tests
                 Assert.Equal("1234567.5000", ui.Get<TextBox>("TextBox_417_munetcsum").Text);
                 Assert.Equal("-2500000.00", ui.Get<TextBox>("TextBox_417_munetsum").Text);
                 Assert.Single(ui.Boxes);
+
+                ui.Get<ComboBox>("Parameter1ComboBox").SelectedIndex = -1;
+                button.PerformClick();
+                ui.WaitForLog("Request AccountingQueryKind:5, 查詢類別:, 類別:");
+                ui.WaitFor(() => button.Enabled);
+                button.Enabled = false;
+                ui.Call("OnAccountQueryResponse", 1, 5, true, "{", "9400012");
+                Assert.True(button.Enabled);
+                Assert.Equal(2, ui.Boxes.Count);
             });
         }
 

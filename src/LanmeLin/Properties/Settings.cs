@@ -1,9 +1,13 @@
+using System;
 using System.Configuration;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace LanmeLin.Properties
 {
     /// <summary>
     /// 使用者設定: the last ID, password and certificate that connected, restored at the next start.
+    /// The two passwords are stored encrypted for the current user.
     /// </summary>
     internal sealed class Settings : ApplicationSettingsBase
     {
@@ -26,8 +30,8 @@ namespace LanmeLin.Properties
         [DefaultSettingValue("")]
         public string UserPassword
         {
-            get { return (string)this["UserPassword"]; }
-            set { this["UserPassword"] = value; }
+            get { return Unprotect((string)this["UserPassword"]); }
+            set { this["UserPassword"] = Protect(value); }
         }
 
         [UserScopedSetting]
@@ -42,8 +46,26 @@ namespace LanmeLin.Properties
         [DefaultSettingValue("")]
         public string CertPassword
         {
-            get { return (string)this["CertPassword"]; }
-            set { this["CertPassword"] = value; }
+            get { return Unprotect((string)this["CertPassword"]); }
+            set { this["CertPassword"] = Protect(value); }
+        }
+
+        private static string Protect(string text)
+        {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(text), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>A value that does not decrypt, such as one saved in plain text before, is returned as it is.</summary>
+        private static string Unprotect(string text)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(text), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                return text;
+            }
         }
     }
 }
