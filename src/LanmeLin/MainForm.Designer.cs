@@ -1916,8 +1916,8 @@ namespace LanmeLin
             MinimumSize = new Size(1150, 500);
             Name = "MainForm";
             Text = "國票下單API測試程式";
-            FormClosing += Form1_FormClosing;
-            Load += Form1_Load;
+            FormClosing += MainForm_FormClosing;
+            Load += MainForm_Load;
             TabControlMaster.ResumeLayout(false);
             PlaceOrderPage.ResumeLayout(false);
             PlaceOrderPage.PerformLayout();

@@ -374,7 +374,7 @@ namespace LanmeLin
 
         private System.ComponentModel.IContainer components = null;
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             LogQueue.Enqueue("[IBFSAPI Tester] 歡迎使用 國票下單API測試程式");
             LogQueue.Enqueue("[IBFSAPI Tester] 接觸特定按鈕時，使用參數的文字將變色");

@@ -567,7 +567,7 @@ namespace LanmeLin
     #endregion
 
     #region API基本類請求 Function
-    private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+    private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
     {
       // Disconnect is attempted only when a non-zero handle is held. A failure is logged, and
       // closing continues.
