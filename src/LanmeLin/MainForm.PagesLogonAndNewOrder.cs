@@ -167,8 +167,8 @@ namespace LanmeLin
             // answers false on every thread.
             if (InvokeRequired)
             {
-                ReText_View reText_OrderFrame = new ReText_View(ReText_AccountQueryLog);
-                Invoke(reText_OrderFrame, new object[] { str, color });
+                ReText_View reText = new ReText_View(ReText_AccountQueryLog);
+                Invoke(reText, new object[] { str, color });
             }
             else
             {
@@ -185,8 +185,8 @@ namespace LanmeLin
             // The form is asked, as in ReText_AccountQueryLog.
             if (InvokeRequired)
             {
-                ReText_View reText_OrderFrame = new ReText_View(ReText_TextBox_417_munetcsum);
-                Invoke(reText_OrderFrame, new object[] { str, color });
+                ReText_View reText = new ReText_View(ReText_TextBox_417_munetcsum);
+                Invoke(reText, new object[] { str, color });
             }
             else
             {
@@ -201,8 +201,8 @@ namespace LanmeLin
             // The form is asked, as in ReText_AccountQueryLog.
             if (InvokeRequired)
             {
-                ReText_View reText_OrderFrame = new ReText_View(ReText_TextBox_417_munetsum);
-                Invoke(reText_OrderFrame, new object[] { str, color });
+                ReText_View reText = new ReText_View(ReText_TextBox_417_munetsum);
+                Invoke(reText, new object[] { str, color });
             }
             else
             {

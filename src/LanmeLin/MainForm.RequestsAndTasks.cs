@@ -29,15 +29,15 @@ namespace LanmeLin
         LogQueue.Enqueue("[IBFS API][Func] CancelOrder Udd:" + udd + ", OrderID:" + order_id);
         // An empty UDD or order ID is still sent as an empty string. A return value of 0 is the
         // only rejection that is checked; any other value is logged as the result.
-        var rebate = IBFS_APILinker.CancelOrder2(api_handle, udd, order_id);
-        if (rebate == 0)
+        var result = IBFS_APILinker.CancelOrder2(api_handle, udd, order_id);
+        if (result == 0)
         {
           MessageBox.Show("輸入無效參數, 下單返回值為0!", "Cancel Order", MessageBoxButtons.OK, MessageBoxIcon.Error);
           LogQueue.Enqueue($"[IBFS API][Func] CancelOrder Error, 輸入無效參數, 下單返回值為0 (Invalid input parameter)");
         }
         else
         {
-          LogQueue.Enqueue($"[IBFS API][Func] CancelOrder Return:{rebate}");
+          LogQueue.Enqueue($"[IBFS API][Func] CancelOrder Return:{result}");
         }
       }
       catch (Exception exc)
@@ -56,10 +56,10 @@ namespace LanmeLin
         accountNo = cbOrderAccount.SelectedItem.ToString().Split('(')[0];
 
       // Both maps are keyed by order ID, so an order that appears on several rows is cancelled at
-      // most once. dicOrder holds the UDD and ID to send, and dicUdd holds the smallest leaves
-      // quantity seen for that ID.
+      // most once. dicOrder holds the UDD and ID to send, and dicLeavesQty holds the smallest
+      // leaves quantity seen for that ID.
       Dictionary<string, List<string>> dicOrder = new Dictionary<string, List<string>>();
-      Dictionary<string, int> dicUdd = new Dictionary<string, int>();
+      Dictionary<string, int> dicLeavesQty = new Dictionary<string, int>();
       DataGridViewRowCollection collection = OrderDataGridView.Rows;
       // Rows are read by fixed column position: 1 is the order ID, 2 the order state, 12 the
       // leaves quantity and 32 the account. Reordering the grid's columns changes which values are
@@ -92,7 +92,7 @@ namespace LanmeLin
           // from the loop that sends cancels below.
           if (order_state == "Canceled" || order_state == "Expired")
           {
-            dicUdd[order_id] = 0;
+            dicLeavesQty[order_id] = 0;
           }
           else if (order_state == "Replaced"
             || order_state == "New"
@@ -104,8 +104,8 @@ namespace LanmeLin
             {
               // The lowest leaves quantity across rows is kept. For example, rows with 5, 3 and 0
               // for one ID end at 0, and the order is not cancelled.
-              if (dicUdd[order_id] > qty)
-                dicUdd[order_id] = qty;
+              if (dicLeavesQty[order_id] > qty)
+                dicLeavesQty[order_id] = qty;
             }
           }
         }
@@ -117,13 +117,13 @@ namespace LanmeLin
           {
             var ls = new List<string> { udd, order_id };
             dicOrder.Add(order_id, ls);
-            dicUdd.Add(order_id, qty);
+            dicLeavesQty.Add(order_id, qty);
           }
         }
       }
 
       var cancelAll = false;
-      foreach (var item in dicUdd)
+      foreach (var item in dicLeavesQty)
       {
         // A value of 0 means nothing is left to cancel: the order was cancelled, expired or fully
         // worked off.
@@ -141,17 +141,17 @@ namespace LanmeLin
             var order_id = dicList[1];
 
             LogQueue.Enqueue("[IBFS API][Func] CancelOrder Udd:" + udd + ", OrderID:" + order_id);
-            var rebate = IBFS_APILinker.CancelOrder2(api_handle, udd, order_id);
+            var result = IBFS_APILinker.CancelOrder2(api_handle, udd, order_id);
             // A return value of 0 means the API rejected the parameters. The box is shown once for
             // each rejected order, and the loop then moves on to the next one.
-            if (rebate == 0)
+            if (result == 0)
             {
               MessageBox.Show("輸入無效參數, 下單返回值為0!", "Cancel Order", MessageBoxButtons.OK, MessageBoxIcon.Error);
               LogQueue.Enqueue($"[IBFS API][Func] CancelOrder Error, 輸入無效參數, 下單返回值為0 (Invalid input parameter)");
             }
             else
             {
-              LogQueue.Enqueue($"[IBFS API][Func] CancelOrder Return:{rebate}");
+              LogQueue.Enqueue($"[IBFS API][Func] CancelOrder Return:{result}");
             }
           }
           catch (Exception exc)
@@ -191,8 +191,8 @@ namespace LanmeLin
       try
       {
         LogQueue.Enqueue($"[IBFS API][Func] ReduceQtyOrder Udd:{udd}, Qty:{qty}, OrderID:{order_id}, OrderType:{order_type}, TradingSession:{trading_session}");
-        var rebate = IBFS_APILinker.ReduceQtyOrder2(api_handle, udd, qty, order_id, order_type, trading_session);
-        if (rebate == 0)
+        var result = IBFS_APILinker.ReduceQtyOrder2(api_handle, udd, qty, order_id, order_type, trading_session);
+        if (result == 0)
         {
           MessageBox.Show("輸入無效參數, 下單返回值為0!", "ReduceQtyOrder", MessageBoxButtons.OK, MessageBoxIcon.Error);
           LogQueue.Enqueue($"[IBFS API][Func] ReduceQtyOrder Error, 輸入無效參數, 下單返回值為0 (Invalid input parameter)");
@@ -231,8 +231,8 @@ namespace LanmeLin
         LogQueue.Enqueue($"[IBFS API][Func] ChangePriceOrder Udd:{udd}, Price:{price}, OrderID:{order_id}, OrderType:{order_type} TimeInForce:{trading_session}, StopPrice:{stop_price}");
         // Unlike the cancel buttons, a non-zero return is not logged here. Only a rejection (0) is
         // reported.
-        var rebate = IBFS_APILinker.ChangePriceOrder2(api_handle, udd, price, order_id, order_type, trading_session, stop_price);
-        if (rebate == 0)
+        var result = IBFS_APILinker.ChangePriceOrder2(api_handle, udd, price, order_id, order_type, trading_session, stop_price);
+        if (result == 0)
         {
           MessageBox.Show("輸入無效參數, 下單返回值為0!", "ChangePriceOrder", MessageBoxButtons.OK, MessageBoxIcon.Error);
           LogQueue.Enqueue($"[IBFS API][Func] ChangePriceOrder2 Error, 輸入無效參數, 下單返回值為0 (Invalid input parameter)");
@@ -277,8 +277,8 @@ namespace LanmeLin
       try
       {
         LogQueue.Enqueue($"[IBFS API][Func] Recover BeginTime:{start_time}, RecoverType:{recover_type}, RecoverMarket:{recover_market}, RecoverSession:{recover_session}");
-        var rebate = IBFS_APILinker.Recover(api_handle, start_time, recover_type, recover_market, recover_session);
-        LogQueue.Enqueue($"[IBFS API][Func] Recover Return:{rebate}");
+        var result = IBFS_APILinker.Recover(api_handle, start_time, recover_type, recover_market, recover_session);
+        LogQueue.Enqueue($"[IBFS API][Func] Recover Return:{result}");
       }
       catch (Exception exc)
       {
@@ -295,8 +295,8 @@ namespace LanmeLin
         LogQueue.Enqueue($"[IBFS API][Func] GetFutureCommodityList IsReolad:{isReload}");
         // The result arrives later through the callback. The return value logged here is only the
         // value returned by the request call.
-        var rebate = IBFS_APILinker.GetFutureCommodityList(api_handle, cbOnGetFutureCommodityResponse, isReload);
-        LogQueue.Enqueue($"[IBFS API][Func] GetFutureCommodityList Return:{rebate}");
+        var result = IBFS_APILinker.GetFutureCommodityList(api_handle, cbOnGetFutureCommodityResponse, isReload);
+        LogQueue.Enqueue($"[IBFS API][Func] GetFutureCommodityList Return:{result}");
       }
       catch (Exception exc)
       {
@@ -314,8 +314,8 @@ namespace LanmeLin
       try
       {
         LogQueue.Enqueue($"[IBFS API][Func] GetOverSeaFutureCommodityList Exchange:{exchange}, IsReolad:{isReload}");
-        var rebate = IBFS_APILinker.GetOverSeaFutureCommodityList(api_handle, exchange, cbOnGetOverSeaFutureCommodityResponse, isReload);
-        LogQueue.Enqueue($"[IBFS API][Func] GetOverSeaFutureCommodityList Return:{rebate}");
+        var result = IBFS_APILinker.GetOverSeaFutureCommodityList(api_handle, exchange, cbOnGetOverSeaFutureCommodityResponse, isReload);
+        LogQueue.Enqueue($"[IBFS API][Func] GetOverSeaFutureCommodityList Return:{result}");
       }
       catch (Exception exc)
       {
@@ -627,8 +627,8 @@ namespace LanmeLin
       {
         LogonTaskParameter p = (LogonTaskParameter)obj;
         LogQueue.Enqueue("[IBFS API][Func] Logon Start AccountKind:" + p.AccountKind + ", AccountNo:" + p.AccountNo);
-        var rebate = IBFS_APILinker.Logon(p.api_handle, p.AccountKind, p.AccountNo);
-        LogQueue.Enqueue($"[IBFS API][Func] Logon Complete, Retrun:{rebate}");
+        var result = IBFS_APILinker.Logon(p.api_handle, p.AccountKind, p.AccountNo);
+        LogQueue.Enqueue($"[IBFS API][Func] Logon Complete, Retrun:{result}");
       }
       catch (Exception exc)
       {
