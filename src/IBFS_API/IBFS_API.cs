@@ -375,7 +375,7 @@ namespace IBFS_API
         /// Labels for order report fields. Member order fixes the numbers from 0 upward, so
         /// inserting a member renumbers every member after it. Each member is named exactly as its
         /// OrderData field, which is how the grid matches the two. btnCancelAllOrder_Click reads
-        /// OrderID, OrderStatus, LeavesQty and Account by their numbers 1, 2, 12 and 32.
+        /// OrderID, OrderStatus, LeavesQty and Account by their numbers.
         /// </summary>
         [Description("回報種類")]
         ResponseKind,

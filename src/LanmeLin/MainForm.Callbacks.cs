@@ -120,8 +120,7 @@ namespace LanmeLin
         {
             try
             {
-                string isSuccededString = isSucceded ? "True" : "False";
-                LogQueue.Enqueue("[RENVENIX API][Callback] OnLogonResponse isSucceded:" + isSuccededString + ", accountKind:" + accountKind + ", accountNo:" + accountNo + ", message:" + message);
+                LogQueue.Enqueue("[RENVENIX API][Callback] OnLogonResponse isSucceded:" + isSucceded + ", accountKind:" + accountKind + ", accountNo:" + accountNo + ", message:" + message);
 
                 LogonResponse response = new LogonResponse(isSucceded, message, accountNo);
 
@@ -253,10 +252,10 @@ namespace LanmeLin
                         SearchResult_ZALREREX_O_01 list = AccountQueryFactory.prase_ZALREREX_O_01(message);
                         // A result code of "0" is shown in black. Any other code is shown in red.
                         // The same rule applies to every SearchKind below.
-                        System.Drawing.Color color = list.result == "0" ? System.Drawing.Color.Black : System.Drawing.Color.Red;
+                        Color color = list.result == "0" ? Color.Black : Color.Red;
                         ReText_AccountQueryLog("代號" + list.result + "/ " + list.message, color);
-                        ReText_TextBox_417_munetcsum(list.munetcsum, System.Drawing.Color.Black);
-                        ReText_TextBox_417_munetsum(list.munetsum, System.Drawing.Color.Black);
+                        ReText_TextBox_417_munetcsum(list.munetcsum, Color.Black);
+                        ReText_TextBox_417_munetsum(list.munetsum, Color.Black);
 
                         #region 國內期貨查詢
                         this.FlashDataGridViewRow(DataGridView_417_Sipo, list.sipoList.ToArray(), SipoColumn, true, false);
@@ -269,7 +268,7 @@ namespace LanmeLin
                     if (SearchKind == 2)
                     {
                         SearchResult_ZALREREX_O_02 list = AccountQueryFactory.prase_ZALREREX_O_02(message);
-                        System.Drawing.Color color = list.result == "0" ? System.Drawing.Color.Black : System.Drawing.Color.Red;
+                        Color color = list.result == "0" ? Color.Black : Color.Red;
                         ReText_AccountQueryLog("代號" + list.result + "/ " + list.message, color);
 
                         #region 國內待成交委託查詢
@@ -280,7 +279,7 @@ namespace LanmeLin
                     if (SearchKind == 3)
                     {
                         SearchResult_ZALREREX_O_03 list = AccountQueryFactory.prase_ZALREREX_O_03(message);
-                        System.Drawing.Color color = list.result == "0" ? System.Drawing.Color.Black : System.Drawing.Color.Red;
+                        Color color = list.result == "0" ? Color.Black : Color.Red;
                         ReText_AccountQueryLog("代號" + list.result + "/ " + list.message, color);
 
                         #region 國外待成交委託查詢
@@ -290,7 +289,7 @@ namespace LanmeLin
                     if (SearchKind == 4)
                     {
                         SearchResult_ZALREREX_O_04 list = AccountQueryFactory.prase_ZALREREX_O_04(message);
-                        System.Drawing.Color color = list.result == "0" ? System.Drawing.Color.Black : System.Drawing.Color.Red;
+                        Color color = list.result == "0" ? Color.Black : Color.Red;
                         ReText_AccountQueryLog("代號" + list.result + "/ " + list.message, color);
 
                         #region 國外委託成交歷史查詢
@@ -301,7 +300,7 @@ namespace LanmeLin
                     if (SearchKind == 5)
                     {
                         SearchResult_ZALREREX_O_05 list = AccountQueryFactory.prase_ZALREREX_O_05(message);
-                        System.Drawing.Color color = list.result == "0" ? System.Drawing.Color.Black : System.Drawing.Color.Red;
+                        Color color = list.result == "0" ? Color.Black : Color.Red;
                         ReText_AccountQueryLog("代號" + list.result + "/ " + list.message, color);
                         #region 國內期權查詢
                         this.FlashDataGridViewRow(DataGridView_419_Portfolio, list.portfolioList.ToArray(), portfolioColumn, true, false);
@@ -314,7 +313,7 @@ namespace LanmeLin
                     LogQueue.Enqueue(string.Format("[RENVENIX API][Callback] OnAccountQueryResponse SearchKind:{0}, isSucceded:{1}, ReplyString:{2}", SearchKind, isSucceded, message));
                     // This branch runs only when isSucceded is false, so the color here is always
                     // red.
-                    System.Drawing.Color color = isSucceded ? System.Drawing.Color.Black : System.Drawing.Color.Red;
+                    Color color = isSucceded ? Color.Black : Color.Red;
                     ReText_AccountQueryLog("錯誤失敗:" + message, color);
                 }
 

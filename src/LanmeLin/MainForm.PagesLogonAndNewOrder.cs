@@ -276,7 +276,7 @@ namespace LanmeLin
                 // becomes the column's position in the grid, so the enum's numeric order decides
                 // the column order.
                 int value = (int)item;
-                string description = item.GetDescriptionText<object>();
+                string description = item.GetDescriptionText();
                 // Negative enum values are never turned into columns. This keeps placeholder or
                 // sentinel members out of the grid.
                 if (value >= 0)

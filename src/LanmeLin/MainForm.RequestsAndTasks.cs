@@ -61,18 +61,17 @@ namespace LanmeLin
       Dictionary<string, List<string>> dicOrder = new Dictionary<string, List<string>>();
       Dictionary<string, int> dicLeavesQty = new Dictionary<string, int>();
       DataGridViewRowCollection collection = OrderDataGridView.Rows;
-      // Rows are read by fixed column position: 1 is the order ID, 2 the order state, 12 the
-      // leaves quantity and 32 the account. Reordering the grid's columns changes which values are
-      // read here.
+      // Rows are read by column position, which OrderEnum fixes: reordering its members changes
+      // which values are read here.
       foreach (DataGridViewRow dataGridViewRow in collection)
       {
-        var accountNoLog = dataGridViewRow.Cells[32].Value.ToString();
+        var accountNoLog = dataGridViewRow.Cells[(int)OrderEnum.Account].Value.ToString();
         // Every cancel sent from this button carries this fixed UDD tag, so these requests can be
         // told apart in the log from single cancels.
         var udd = "AutoCancelAll";
-        var order_id = dataGridViewRow.Cells[1].Value.ToString();
-        var leave_qty = dataGridViewRow.Cells[12].Value.ToString();
-        var order_state = dataGridViewRow.Cells[2].Value.ToString();
+        var order_id = dataGridViewRow.Cells[(int)OrderEnum.OrderID].Value.ToString();
+        var leave_qty = dataGridViewRow.Cells[(int)OrderEnum.LeavesQty].Value.ToString();
+        var order_state = dataGridViewRow.Cells[(int)OrderEnum.OrderStatus].Value.ToString();
 
         // The parse result is taken before the account and ID filters, but it is used only by the
         // rows that pass them.
@@ -556,12 +555,8 @@ namespace LanmeLin
 
     private void Parameter1ComboBox_SelectedIndexChanged(object sender, EventArgs e)
     {
-      // The shared handler runs first so that a "..." choice can add its value before anything
-      // else happens.
+      // The shared handler lets a "..." choice add its value.
       AddItem_SelectedIndexChanged(sender, e);
-
-      var accountQueryKindIndex = TabControlAccountQuery.SelectedIndex + 1;
-      AccountQueryKind kind = (AccountQueryKind)accountQueryKindIndex;
     }
 
     #endregion
@@ -645,30 +640,30 @@ namespace LanmeLin
       {
         if (execute.Kind == AccountQueryKind.IBF_O_01)
         {
-          LogQueue.Enqueue($"[IBFS API][Func] Request AccountingQueryKind:{1}, {execute.Parameter1ColumnName}:{execute.Parameter1}");
-          // The numeric kind passed here must match the enum case being tested. Unused parameters
-          // are sent as empty strings.
-          IBFS_APILinker.AccountQuery(api_handle, 1, execute.Account, execute.Parameter1, string.Empty, string.Empty);
+          LogQueue.Enqueue($"[IBFS API][Func] Request AccountingQueryKind:1, {execute.Parameter1ColumnName}:{execute.Parameter1}");
+          // The kind passed here is the enum case being tested. Unused parameters are sent as empty
+          // strings.
+          IBFS_APILinker.AccountQuery(api_handle, (int)AccountQueryKind.IBF_O_01, execute.Account, execute.Parameter1, string.Empty, string.Empty);
         }
         if (execute.Kind == AccountQueryKind.IBF_O_02)
         {
-          LogQueue.Enqueue($"[IBFS API][Func] Request AccountingQueryKind:{2}");
-          IBFS_APILinker.AccountQuery(api_handle, 2, execute.Account, string.Empty, string.Empty, string.Empty);
+          LogQueue.Enqueue("[IBFS API][Func] Request AccountingQueryKind:2");
+          IBFS_APILinker.AccountQuery(api_handle, (int)AccountQueryKind.IBF_O_02, execute.Account, string.Empty, string.Empty, string.Empty);
         }
         if (execute.Kind == AccountQueryKind.IBF_O_03)
         {
-          LogQueue.Enqueue($"[IBFS API][Func] Request AccountingQueryKind:{3}, {execute.Parameter1ColumnName}:{execute.Parameter1}");
-          IBFS_APILinker.AccountQuery(api_handle, 3, execute.Account, execute.Parameter1, string.Empty, string.Empty);
+          LogQueue.Enqueue($"[IBFS API][Func] Request AccountingQueryKind:3, {execute.Parameter1ColumnName}:{execute.Parameter1}");
+          IBFS_APILinker.AccountQuery(api_handle, (int)AccountQueryKind.IBF_O_03, execute.Account, execute.Parameter1, string.Empty, string.Empty);
         }
         if (execute.Kind == AccountQueryKind.IBF_O_04)
         {
-          LogQueue.Enqueue($"[IBFS API][Func] Request AccountingQueryKind:{4}, {execute.Parameter1ColumnName}:{execute.Parameter1}");
-          IBFS_APILinker.AccountQuery(api_handle, 4, execute.Account, execute.Parameter1, string.Empty, string.Empty);
+          LogQueue.Enqueue($"[IBFS API][Func] Request AccountingQueryKind:4, {execute.Parameter1ColumnName}:{execute.Parameter1}");
+          IBFS_APILinker.AccountQuery(api_handle, (int)AccountQueryKind.IBF_O_04, execute.Account, execute.Parameter1, string.Empty, string.Empty);
         }
         if (execute.Kind == AccountQueryKind.IBF_O_05)
         {
-          LogQueue.Enqueue($"[IBFS API][Func] Request AccountingQueryKind:{5}, {execute.Parameter1ColumnName}:{execute.Parameter1}, {execute.Parameter2ColumnName}:{execute.Parameter2}, {execute.Parameter3ColumnName}:{execute.Parameter3}");
-          IBFS_APILinker.AccountQuery(api_handle, 5, execute.Account, execute.Parameter1, execute.Parameter2, execute.Parameter3);
+          LogQueue.Enqueue($"[IBFS API][Func] Request AccountingQueryKind:5, {execute.Parameter1ColumnName}:{execute.Parameter1}, {execute.Parameter2ColumnName}:{execute.Parameter2}, {execute.Parameter3ColumnName}:{execute.Parameter3}");
+          IBFS_APILinker.AccountQuery(api_handle, (int)AccountQueryKind.IBF_O_05, execute.Account, execute.Parameter1, execute.Parameter2, execute.Parameter3);
         }
       }
       catch (Exception exc)
