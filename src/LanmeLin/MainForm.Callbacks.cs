@@ -249,62 +249,62 @@ namespace LanmeLin
                     // one can match.
                     if (SearchKind == 1)
                     {
-                        SearchResult_ZALREREX_O_01 list = AccountQueryFactory.prase_ZALREREX_O_01(message);
+                        SearchResult_ZALREREX_O_01 searchResult = AccountQueryFactory.prase_ZALREREX_O_01(message);
                         // A result code of "0" is shown in black. Any other code is shown in red.
                         // The same rule applies to every SearchKind below.
-                        Color color = list.result == "0" ? Color.Black : Color.Red;
-                        ReText_AccountQueryLog("代號" + list.result + "/ " + list.message, color);
-                        ReText_TextBox_417_munetcsum(list.munetcsum, Color.Black);
-                        ReText_TextBox_417_munetsum(list.munetsum, Color.Black);
+                        Color color = searchResult.result == "0" ? Color.Black : Color.Red;
+                        ReText_AccountQueryLog("代號" + searchResult.result + "/ " + searchResult.message, color);
+                        ReText_TextBox_417_munetcsum(searchResult.munetcsum, Color.Black);
+                        ReText_TextBox_417_munetsum(searchResult.munetsum, Color.Black);
 
                         #region 國內期貨查詢
-                        this.FlashDataGridViewRow(DataGridView_417_Sipo, list.sipoList.ToArray(), SipoColumn, true, false);
-                        this.FlashDataGridViewRow(DataGridView_417_Sipous, list.sipousList.ToArray(), SipousColumn, true, false);
-                        this.FlashDataGridViewRow(DataGridView_417_Supo, list.supoList.ToArray(), SupoColumn, true, false);
-                        this.FlashDataGridViewRow(DataGridView_417_Supous, list.supousList.ToArray(), SupousColumn, true, false);
+                        this.FlashDataGridViewRow(DataGridView_417_Sipo, searchResult.sipoList.ToArray(), SipoColumn, true, false);
+                        this.FlashDataGridViewRow(DataGridView_417_Sipous, searchResult.sipousList.ToArray(), SipousColumn, true, false);
+                        this.FlashDataGridViewRow(DataGridView_417_Supo, searchResult.supoList.ToArray(), SupoColumn, true, false);
+                        this.FlashDataGridViewRow(DataGridView_417_Supous, searchResult.supousList.ToArray(), SupousColumn, true, false);
                         #endregion 國內期貨查詢
                     }
 
                     if (SearchKind == 2)
                     {
-                        SearchResult_ZALREREX_O_02 list = AccountQueryFactory.prase_ZALREREX_O_02(message);
-                        Color color = list.result == "0" ? Color.Black : Color.Red;
-                        ReText_AccountQueryLog("代號" + list.result + "/ " + list.message, color);
+                        SearchResult_ZALREREX_O_02 searchResult = AccountQueryFactory.prase_ZALREREX_O_02(message);
+                        Color color = searchResult.result == "0" ? Color.Black : Color.Red;
+                        ReText_AccountQueryLog("代號" + searchResult.result + "/ " + searchResult.message, color);
 
                         #region 國內待成交委託查詢
-                        this.FlashDataGridViewRow(DataGridView_418, list.list.ToArray(), SearchResult_ZALREREX_O_02_DataColumn, true, false);
+                        this.FlashDataGridViewRow(DataGridView_418, searchResult.list.ToArray(), SearchResult_ZALREREX_O_02_DataColumn, true, false);
                         #endregion 國內待成交委託查詢
                     }
 
                     if (SearchKind == 3)
                     {
-                        SearchResult_ZALREREX_O_03 list = AccountQueryFactory.prase_ZALREREX_O_03(message);
-                        Color color = list.result == "0" ? Color.Black : Color.Red;
-                        ReText_AccountQueryLog("代號" + list.result + "/ " + list.message, color);
+                        SearchResult_ZALREREX_O_03 searchResult = AccountQueryFactory.prase_ZALREREX_O_03(message);
+                        Color color = searchResult.result == "0" ? Color.Black : Color.Red;
+                        ReText_AccountQueryLog("代號" + searchResult.result + "/ " + searchResult.message, color);
 
                         #region 國外待成交委託查詢
-                        this.FlashDataGridViewRow(DataGridView_Foriegn_03, list.list.ToArray(), SearchResult_ZALREREX_O_03_DataColumn, true, false);
+                        this.FlashDataGridViewRow(DataGridView_Foriegn_03, searchResult.list.ToArray(), SearchResult_ZALREREX_O_03_DataColumn, true, false);
                         #endregion 國外待成交委託查詢
                     }
                     if (SearchKind == 4)
                     {
-                        SearchResult_ZALREREX_O_04 list = AccountQueryFactory.prase_ZALREREX_O_04(message);
-                        Color color = list.result == "0" ? Color.Black : Color.Red;
-                        ReText_AccountQueryLog("代號" + list.result + "/ " + list.message, color);
+                        SearchResult_ZALREREX_O_04 searchResult = AccountQueryFactory.prase_ZALREREX_O_04(message);
+                        Color color = searchResult.result == "0" ? Color.Black : Color.Red;
+                        ReText_AccountQueryLog("代號" + searchResult.result + "/ " + searchResult.message, color);
 
                         #region 國外委託成交歷史查詢
-                        this.FlashDataGridViewRow(DataGridView_Foriegn_04, list.list.ToArray(), SearchResult_ZALREREX_O_04_DataColumn, true, false);
+                        this.FlashDataGridViewRow(DataGridView_Foriegn_04, searchResult.list.ToArray(), SearchResult_ZALREREX_O_04_DataColumn, true, false);
                         #endregion  國外委託成交歷史查詢
                     }
 
                     if (SearchKind == 5)
                     {
-                        SearchResult_ZALREREX_O_05 list = AccountQueryFactory.prase_ZALREREX_O_05(message);
-                        Color color = list.result == "0" ? Color.Black : Color.Red;
-                        ReText_AccountQueryLog("代號" + list.result + "/ " + list.message, color);
+                        SearchResult_ZALREREX_O_05 searchResult = AccountQueryFactory.prase_ZALREREX_O_05(message);
+                        Color color = searchResult.result == "0" ? Color.Black : Color.Red;
+                        ReText_AccountQueryLog("代號" + searchResult.result + "/ " + searchResult.message, color);
                         #region 國內期權查詢
-                        this.FlashDataGridViewRow(DataGridView_419_Portfolio, list.portfolioList.ToArray(), portfolioColumn, true, false);
-                        this.FlashDataGridViewRow(DataGridView_419_Portfoliosum, list.portfoliosumList.ToArray(), portfoliosumColumn, true, false);
+                        this.FlashDataGridViewRow(DataGridView_419_Portfolio, searchResult.portfolioList.ToArray(), portfolioColumn, true, false);
+                        this.FlashDataGridViewRow(DataGridView_419_Portfoliosum, searchResult.portfoliosumList.ToArray(), portfoliosumColumn, true, false);
                         #endregion
                     }
                 }

@@ -306,8 +306,8 @@ namespace LanmeLin
             if (InvokeRequired)
             {
                 AccountingQueryFlashDataGridViewColumn<Dictionary<string, KeyValuePair<int, string>>>
-                    AccountingFlashColunm = new AccountingQueryFlashDataGridViewColumn<Dictionary<string, KeyValuePair<int, string>>>(FlashDataGridViewColumn);
-                Invoke(AccountingFlashColunm, new object[] { gridView, column });
+                    flashColumn = new AccountingQueryFlashDataGridViewColumn<Dictionary<string, KeyValuePair<int, string>>>(FlashDataGridViewColumn);
+                Invoke(flashColumn, new object[] { gridView, column });
             }
             else
             {
@@ -367,8 +367,8 @@ namespace LanmeLin
             if (InvokeRequired)
             {
                 AccountingQueryFlashDataGridViewRow<T[]>
-                    AccountingFlashColunm = new AccountingQueryFlashDataGridViewRow<T[]>(FlashDataGridViewRow<T>);
-                Invoke(AccountingFlashColunm, new object[] { gridView, search, column, needClear, inverse });
+                    flashRow = new AccountingQueryFlashDataGridViewRow<T[]>(FlashDataGridViewRow<T>);
+                Invoke(flashRow, new object[] { gridView, search, column, needClear, inverse });
             }
             else
             {

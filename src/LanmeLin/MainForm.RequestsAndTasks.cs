@@ -801,20 +801,20 @@ namespace LanmeLin
           // Menu items follow the order in which GetAccountList enumerates its entries.
           foreach (var account in GetAccountList)
           {
-            var ToolStripMenuItem_tail = new ToolStripMenuItem();
-            ToolStripMenuItem_tail.CheckOnClick = true;
-            ToolStripMenuItem_tail.Name = "";
-            ToolStripMenuItem_tail.Size = new Size(180, 22);
-            ToolStripMenuItem_tail.Text = account.Value;
-            ToolStripMenuItemSelectAccounts.DropDownItems.Add(ToolStripMenuItem_tail);
+            var accountItem = new ToolStripMenuItem();
+            accountItem.CheckOnClick = true;
+            accountItem.Name = "";
+            accountItem.Size = new Size(180, 22);
+            accountItem.Text = account.Value;
+            ToolStripMenuItemSelectAccounts.DropDownItems.Add(accountItem);
           }
           //多塞一個"..."
-          var ToolStripMenuItem_empty = new ToolStripMenuItem();
-          ToolStripMenuItem_empty.CheckOnClick = true;
-          ToolStripMenuItem_empty.Name = "...";
-          ToolStripMenuItem_empty.Size = new Size(180, 22);
-          ToolStripMenuItem_empty.Text = "...";
-          ToolStripMenuItemSelectAccounts.DropDownItems.Add(ToolStripMenuItem_empty);
+          var addAccount = new ToolStripMenuItem();
+          addAccount.CheckOnClick = true;
+          addAccount.Name = "...";
+          addAccount.Size = new Size(180, 22);
+          addAccount.Text = "...";
+          ToolStripMenuItemSelectAccounts.DropDownItems.Add(addAccount);
 
           // The list is cleared after the menu is built, so the next round of callbacks starts
           // empty.
