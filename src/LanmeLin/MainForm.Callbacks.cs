@@ -1,5 +1,4 @@
 using IBFS_API;
-using RENVENIX_APILinker = IBFS_API.IBFS_APILinker;
 using System;
 using System.Collections.Concurrent;
 using System.Drawing;
@@ -129,16 +128,16 @@ namespace LanmeLin
                 // through cbOnDataResponse, which only logs the key and value.
                 if (response.IsSucceded)
                 {
-                    RENVENIX_APILinker.OperationCommand(handle, "GetInfo=Version", cbOnDataResponse);
-                    RENVENIX_APILinker.OperationCommand(handle, "GetInfo=InputLinkMode", cbOnDataResponse);
-                    RENVENIX_APILinker.OperationCommand(handle, "GetInfo=SpeedyLinkMode", cbOnDataResponse);
-                    RENVENIX_APILinker.OperationCommand(handle, "GetInfo=SpeedyHost", cbOnDataResponse);
-                    RENVENIX_APILinker.OperationCommand(handle, "GetInfo=SpeedyPort", cbOnDataResponse);
-                    RENVENIX_APILinker.OperationCommand(handle, "GetInfo=LogonAccountKind", cbOnDataResponse);
-                    RENVENIX_APILinker.OperationCommand(handle, "GetInfo=LogonAccountList", cbOnDataResponse);
-                    RENVENIX_APILinker.OperationCommand(handle, "GetInfo=LogonCID", cbOnDataResponse);
-                    RENVENIX_APILinker.OperationCommand(handle, "GetInfo=SpeedyTradingDate", cbOnDataResponse);
-                    RENVENIX_APILinker.OperationCommand(handle, "GetInfo=SpeedyVersion", cbOnDataResponse);
+                    IBFS_APILinker.OperationCommand(handle, "GetInfo=Version", cbOnDataResponse);
+                    IBFS_APILinker.OperationCommand(handle, "GetInfo=InputLinkMode", cbOnDataResponse);
+                    IBFS_APILinker.OperationCommand(handle, "GetInfo=SpeedyLinkMode", cbOnDataResponse);
+                    IBFS_APILinker.OperationCommand(handle, "GetInfo=SpeedyHost", cbOnDataResponse);
+                    IBFS_APILinker.OperationCommand(handle, "GetInfo=SpeedyPort", cbOnDataResponse);
+                    IBFS_APILinker.OperationCommand(handle, "GetInfo=LogonAccountKind", cbOnDataResponse);
+                    IBFS_APILinker.OperationCommand(handle, "GetInfo=LogonAccountList", cbOnDataResponse);
+                    IBFS_APILinker.OperationCommand(handle, "GetInfo=LogonCID", cbOnDataResponse);
+                    IBFS_APILinker.OperationCommand(handle, "GetInfo=SpeedyTradingDate", cbOnDataResponse);
+                    IBFS_APILinker.OperationCommand(handle, "GetInfo=SpeedyVersion", cbOnDataResponse);
                 }
                 #endregion 查詢基本功能相關資訊
 
@@ -376,7 +375,7 @@ namespace LanmeLin
                 // still be found in the log.
                 LogQueue.Enqueue("[RENVENIX API][Callback] OnOrderResponse keyValueParts:" + keyValueParts);
 
-                OrderResponse response = RENVENIX_APILinker.PraseOrderResponse(handle, keyValueParts);
+                OrderResponse response = IBFS_APILinker.PraseOrderResponse(handle, keyValueParts);
                 // Only parsed responses are queued. On a parse exception nothing is queued and
                 // only the error is logged.
                 OrderQueue.Enqueue(response);

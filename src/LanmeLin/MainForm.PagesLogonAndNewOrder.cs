@@ -1,5 +1,4 @@
 using IBFS_API;
-using RENVENIX_APILinker = IBFS_API.IBFS_APILinker;
 using LanmeLin;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
@@ -232,7 +231,7 @@ namespace LanmeLin
             headerStyle.WrapMode = DataGridViewTriState.True;
             OrderDataGridView.ColumnHeadersDefaultCellStyle = headerStyle;
 
-            //  getRENVENIXEnumField
+            //  getIBFSEnumField
             GetDescriptionAndValue<SipoEnum>(SipoColumn);
             GetDescriptionAndValue<SipousEnum>(SipousColumn);
             GetDescriptionAndValue<SupoEnum>(SupoColumn);
@@ -709,7 +708,7 @@ namespace LanmeLin
                 
                 // Any exception from the native call is caught and logged, so a failed disconnect
                 // never closes the form.
-                RENVENIX_APILinker.Disconnect(api_handle);
+                IBFS_APILinker.Disconnect(api_handle);
 
                 LogQueue.Enqueue("[RENVENIX API][Func] Disconnect Complete");
 
@@ -726,7 +725,7 @@ namespace LanmeLin
         {
             try
             {
-                bool alive = RENVENIX_APILinker.IsAlive(api_handle);
+                bool alive = IBFS_APILinker.IsAlive(api_handle);
                 LogQueue.Enqueue($"[RENVENIX API][Func] IsAlive , Retrun:{alive}");
             }
             catch (Exception ex)
@@ -788,7 +787,7 @@ namespace LanmeLin
                     $"StopPrice{stopPrice_temp}");
 
                 // The order is sent on the UI thread, so the form waits until NewOrder2 returns.
-                var result = RENVENIX_APILinker.NewOrder2(
+                var result = IBFS_APILinker.NewOrder2(
                     api_handle,                 // int api_handle
                     exchange_temp,              // string Exchange (SGX or TAIFEX)
                     market_temp,                // string Market (F或O)
@@ -887,7 +886,7 @@ namespace LanmeLin
                     $"TradingSession:{tradingsession_temp}, PositionEffect:{positioneffect_temp}, " +
                     $"StopPrice{stopPrice_temp}");
 
-                    NID = RENVENIX_APILinker.NewOrder2(
+                    NID = IBFS_APILinker.NewOrder2(
                         api_handle,                 // int api_handle
                         exchange_temp,              // string Exchange (SGX or TAIFEX)
                         market_temp,                // string Market (F或O)
