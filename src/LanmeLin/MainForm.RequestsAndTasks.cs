@@ -9,7 +9,6 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using Label = System.Windows.Forms.Label;
 namespace LanmeLin
 {
   public partial class MainForm : Form
@@ -429,7 +428,7 @@ namespace LanmeLin
     {
       if (ButtonParameterHint)
       {
-        System.Windows.Forms.Button button = (System.Windows.Forms.Button)sender;
+        Button button = (Button)sender;
         Color fontHighLightColor = Color.Blue;
         // Buttons are matched by their caption text, so a renamed caption loses its label
         // highlighting. Each branch highlights the inputs that its request reads.
